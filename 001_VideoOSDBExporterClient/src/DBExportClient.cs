@@ -69,6 +69,19 @@ namespace VideoOS.DBExporterClient
             GC.SuppressFinalize(this);
             this.FinalizeNative();
         }
+        ~DBExportClient()
+        {
+            this.FinalizeNative();
+        }
+        unsafe private void FinalizeNative()
+        {
+            // Cleared after the release, so a second call finds nothing to release.
+            if (m_DBExportClient != null)
+            {
+                Cdecl.DBExportClient.DeleteDBExportClient(m_DBExportClient);
+                m_DBExportClient = null;
+            }
+        }
     }
 
 
