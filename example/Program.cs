@@ -1,5 +1,6 @@
 using System;
 using VideoOS.DBExporterClient;
+using VideoOS.RemoteViewer.ImageViewerActiveXSmartClient;
 
 namespace VideoOS.Example
 {
@@ -18,8 +19,18 @@ namespace VideoOS.Example
                 client.__dtor();
                 Console.WriteLine("mterminate: " + ManagedWrapper.mterminate());
                 return 0;
+            case "viewer":
+                ImageViewer viewer = new ImageViewer();
+                _DImageViewerEvents_EventProvider provider = new _DImageViewerEvents_EventProvider(viewer);
+                _DImageViewerEvents_SinkHelper sink = provider.Advise();
+                sink.m_onExportProgressDelegate = a => Console.WriteLine("onExportProgress: " + a);
+                sink.m_onAlarmsReceivedDelegate = a => Console.WriteLine("onAlarmsReceived: " + a);
+                viewer.RaiseEvent(events => events.onExportProgress(short.Parse(args[1])));
+                viewer.RaiseEvent(events => events.onAlarmsReceived(args[2]));
+                provider.Unadvise(sink);
+                return 0;
             default:
-                Console.WriteLine("usage: Example export");
+                Console.WriteLine("usage: Example export | viewer <progress> <alarms>");
                 return 1;
             }
         }
