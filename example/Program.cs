@@ -1,5 +1,6 @@
 using System;
 using VideoOS.DBExporterClient;
+using VideoOS.RemoteClient.InstallationHelper;
 using VideoOS.RemoteViewer.ImageViewerActiveXSmartClient;
 
 namespace VideoOS.Example
@@ -29,8 +30,19 @@ namespace VideoOS.Example
                 viewer.RaiseEvent(events => events.onAlarmsReceived(args[2]));
                 provider.Unadvise(sink);
                 return 0;
+            case "install":
+                IRemoteClientInstallationHelper installer = new RemoteClientInstallationHelper();
+                installer.Install(args[1], args[2], args[3]);
+                Console.WriteLine("InstallPath: " + SmartClientUtil.InstallPath);
+                Console.WriteLine("PluginFullPath: " + SmartClientUtil.PluginFullPath);
+                return 0;
+            case "uninstall":
+                IRemoteClientInstallationHelper uninstaller = new RemoteClientInstallationHelper();
+                uninstaller.Uninstall(args[1]);
+                return 0;
             default:
-                Console.WriteLine("usage: Example export | viewer <progress> <alarms>");
+                Console.WriteLine("usage: Example export | viewer <progress> <alarms>"
+                    + " | install <sourcePath> <installPath> <scriptFileAssociationName> | uninstall <installPath>");
                 return 1;
             }
         }
