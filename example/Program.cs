@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using VideoOS.DBExporterClient;
 using VideoOS.RemoteClient.InstallationHelper;
 using VideoOS.RemoteViewer.ImageViewerActiveXSmartClient;
+using VideoOS.WebHosting;
 
 namespace VideoOS.Example
 {
@@ -40,9 +42,25 @@ namespace VideoOS.Example
                 IRemoteClientInstallationHelper uninstaller = new RemoteClientInstallationHelper();
                 uninstaller.Uninstall(args[1]);
                 return 0;
+            case "page":
+                // The new domain loads VideoOS.dll from the web root's bin folder.
+                string hostedAssembly = Path.Combine(args[1], "bin", "VideoOS.dll");
+                if (!File.Exists(hostedAssembly))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(hostedAssembly));
+                    File.Copy(typeof(AspxHost).Assembly.Location, hostedAssembly);
+                }
+                AspxHost.Instance.Initialize(args[1], args[2]);
+                byte[] html = AspxHost.Instance.ProcessRequest(args[3], args.Length > 4 ? args[4] : "");
+                using (Stream output = Console.OpenStandardOutput())
+                {
+                    output.Write(html, 0, html.Length);
+                }
+                return 0;
             default:
                 Console.WriteLine("usage: Example export | viewer <progress> <alarms>"
-                    + " | install <sourcePath> <installPath> <scriptFileAssociationName> | uninstall <installPath>");
+                    + " | install <sourcePath> <installPath> <scriptFileAssociationName> | uninstall <installPath>"
+                    + " | page <physicalDir> <virtualDir> <page> [query]");
                 return 1;
             }
         }
