@@ -103,13 +103,13 @@ namespace VideoOS.WebHosting
                 this.physicalDir = physicalDir;
 				this.virtualDir = virtualDir;
                 
-                // The flag is set before the host is created, so it reads true even if
-                // CreateApplicationHost throws.
-                this.initialized = true;
-
                 // CreateApplicationHost builds a new AppDomain rooted at the physical directory
                 // and returns a proxy to an AspxHostProxy living inside it.
                 proxy = (AspxHostProxy)ApplicationHost.CreateApplicationHost(typeof(AspxHostProxy), this.virtualDir, this.physicalDir);
+
+                // The flag is set only once the host exists, so it stays false if
+                // CreateApplicationHost throws.
+                this.initialized = true;
 			}
         }
 
@@ -118,8 +118,8 @@ namespace VideoOS.WebHosting
         /// </summary>
         private void ReInitialize()
         {
-			// Uses the directories stored by Initialize, so Initialize must have run first. Unlike
-			// Initialize, this runs without taking the lock.
+			// Uses the directories stored by Initialize, so Initialize must have run first. The
+			// caller holds the same lock as Initialize.
 			proxy = (AspxHostProxy)ApplicationHost.CreateApplicationHost(typeof(AspxHostProxy), virtualDir, physicalDir);
         }
 
@@ -131,17 +131,21 @@ namespace VideoOS.WebHosting
         /// <returns>Byte array that contains the HTML result.</returns>
         public byte[] ProcessRequest(string page, string query)
         {
-            try
+            // Under the lock only the first of several concurrent callers creates the new host.
+            lock (this)
             {
-                // Any exception from this remote call is taken to mean the hosting AppDomain has
-                // been unloaded and a new host is created.
-                proxy.IsAlive();
-            }
-            catch
-            {
-					// proxy is probably unloaded. try to reinitialize it.
+                try
+                {
+                    // Any exception from this remote call is taken to mean the hosting AppDomain has
+                    // been unloaded and a new host is created.
+                    proxy.IsAlive();
+                }
+                catch
+                {
+						// proxy is probably unloaded. try to reinitialize it.
 
-                ReInitialize();
+                    ReInitialize();
+                }
             }
             // If Initialize was never called, proxy is null here, and the call to IsAlive above
             // lands in the same catch.

@@ -137,8 +137,8 @@ namespace VideoOS.RemoteClient.InstallationHelper
 				//If the key does not exist, we will first create that and then set value.
 				if (regKey == null) 
 				    regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyName);
-			    // Close still runs when CreateSubKey returned null, and the catch below then ends
-			    // the call without setting any value.
+			    // Close still runs when CreateSubKey returned null, and the catch below then passes
+			    // the failure on, so the caller knows no value was set.
 			    if (regKey != null)
 					regKey.SetValue(valueName, value);
 				regKey.Close();				
@@ -146,6 +146,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
 			catch (Exception){
 				if (regKey != null)
 					regKey.Close();
+				throw;
 			}	
 		}
 
