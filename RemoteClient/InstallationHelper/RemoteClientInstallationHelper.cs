@@ -40,7 +40,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
             SmartClientUtil.InstallPath = installPath;
 
             // Create script file association
-            CreateScripFileAssociation(installPath, scriptFileAssociationName);
+            CreateScriptFileAssociation(installPath, scriptFileAssociationName);
         }
 
 
@@ -73,7 +73,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
             }
 
             // Delete script file association
-            DeleteScripFileAssociation();		
+            DeleteScriptFileAssociation();		
         }
 
         #endregion
@@ -161,9 +161,9 @@ namespace VideoOS.RemoteClient.InstallationHelper
             writer.WriteEndElement();
 
             writer.WriteStartElement("folders");
-            foreach (string strfilename in copiedFoldersInfoList)
+            foreach (string strfoldername in copiedFoldersInfoList)
             {
-                writer.WriteElementString("folder", strfilename);
+                writer.WriteElementString("folder", strfoldername);
             }
             writer.WriteEndElement();
 
@@ -239,13 +239,13 @@ namespace VideoOS.RemoteClient.InstallationHelper
             {
                 // Walking from the end removes a subfolder before the parent it sits in, because
                 // CopyDirectory recorded parents first.
-                string filename = (string)copiedFoldersInfoList[i];
+                string foldername = (string)copiedFoldersInfoList[i];
 
                 try
                 {
                     // Directory.Delete without the recursive flag fails on a folder that is not
                     // empty, so folders holding files the install did not copy are kept.
-                    Directory.Delete(filename);
+                    Directory.Delete(foldername);
                 }
                 catch (Exception)
                 {
@@ -257,7 +257,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
         /// Access .scs file in windows registry
         /// </summary>
         /// <param name="installPath"></param>
-        private void CreateScripFileAssociation(string installPath, string scriptFileAssociationName)
+        private void CreateScriptFileAssociation(string installPath, string scriptFileAssociationName)
         {
             // Create scsfile registry item
             try
@@ -291,7 +291,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
         /// <summary>
         /// Delete scsfile registry item
         /// </summary>
-        private void DeleteScripFileAssociation()
+        private void DeleteScriptFileAssociation()
         {
             // Subkeys are deleted before their parents because DeleteSubKey fails on a key that
             // still has children; passing false makes a missing key no error.
