@@ -174,13 +174,11 @@ namespace VideoOS.RemoteClient.InstallationHelper
             //Reset position to beginning before readback
             stream.Position = 0;
 
-            {
-                XmlDocument doc = new XmlDocument();
-                // With no resolver, loading does not fetch external entities or DTDs.
-                doc.XmlResolver = null;
-                doc.Load(stream);
-                doc.Save(filePath);
-            }
+            XmlDocument doc = new XmlDocument();
+            // With no resolver, loading does not fetch external entities or DTDs.
+            doc.XmlResolver = null;
+            doc.Load(stream);
+            doc.Save(filePath);
         }
 
 
@@ -204,12 +202,10 @@ namespace VideoOS.RemoteClient.InstallationHelper
                 copiedFilesInfoList.Add(node.InnerText);
             }
 
+            XmlNode nodes_folders = doc.SelectSingleNode("/customcopy/folders");
+            foreach (XmlNode node in nodes_folders)
             {
-                XmlNode nodes_folders = doc.SelectSingleNode("/customcopy/folders");
-                foreach (XmlNode node in nodes_folders)
-                {
-                    copiedFoldersInfoList.Add(node.InnerText);
-                }
+                copiedFoldersInfoList.Add(node.InnerText);
             }
         }
 

@@ -26,8 +26,7 @@ namespace VideoOS.RemoteClient.InstallationHelper
 		{
 			get
 			{ 
-				string result = "Plugin";
-				return result;                
+				return "Plugin";
 			}
 		}
 
