@@ -25,15 +25,15 @@ namespace VideoOS.RemoteClient.InstallationHelper
         {
             // Backup the file name which are copied
             ArrayList copiedFilesInfoList = new ArrayList();
-            // The install path is joined by plain concatenation here and below, so it must end
-            // with a path separator or "customcopy.xml" and "Client.exe" land beside the folder
-            // instead of inside it.
             ArrayList copiedFoldersInfoList = new ArrayList();
 
             // Copy the remote client resource into installation path
             CopyDirectory(sourcePath + @"Resources\Application\", installPath, copiedFilesInfoList, copiedFoldersInfoList);
 
             // Backup the files and folders copied to installation path
+            // The install path is joined by plain concatenation here and below, so it must end
+            // with a path separator or "customcopy.xml" and "Client.exe" land beside the folder
+            // instead of inside it.
             SaveCopyInfo(copiedFilesInfoList, copiedFoldersInfoList, installPath + "customcopy.xml");
 
             // Save install path into registry
